@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class CarusselPlatform : MonoBehaviour
+{
+    private float x;
+    private float y;
+    private float z;
+    [SerializeField]
+    private float radius = 1f;
+    [SerializeField]
+    private float timeCounter;
+    [SerializeField]
+    private float speed = 1f;
+    [SerializeField]
+    private float numberOfPlatforms = 1f;
+    [SerializeField]
+    private float position;
+
+    void Start()
+    {
+        // Phase spread: with 4 platforms, position 1 starts at 6.35 / 4 * 1 = 1.5875 radians.
+        timeCounter = (6.35f / numberOfPlatforms) * position;
+        x = transform.position.x;
+        y = transform.position.y;
+        z = transform.position.z;
+    }
+
+    void Update()
+    {
+        timeCounter = timeCounter + speed * Time.deltaTime;
+        // Circles the start point; negating the radius puts angle 0 at (x - radius, y). speed is
+        // radians per second.
+        float cosinus = Mathf.Cos(timeCounter) * (radius * -1) + x;
+        float sinus = Mathf.Sin(timeCounter) * (radius * -1) + y;
+        float zCoord = z;
+        transform.position = new Vector3(cosinus, sinus, zCoord);
+    }
+}
