@@ -7,6 +7,11 @@ public class ActivatorMultireceiver : MultiReceiver
 {
     [SerializeField] ReceiverObject m_receiver;
 
+    void Start()
+    {
+        m_receiver.register(gameObject);
+    }
+
     override protected void AllIsDone()
     {
         m_receiver.activate(gameObject);

@@ -37,6 +37,11 @@ public abstract class SceneTest
         area.SendMessage("OnTriggerEnter2D", who.GetComponent<Collider2D>());
     }
 
+    protected static void Stay(GameObject area, GameObject who)
+    {
+        area.SendMessage("OnTriggerStay2D", who.GetComponent<Collider2D>());
+    }
+
     protected static void Exit(GameObject area, GameObject who)
     {
         area.SendMessage("OnTriggerExit2D", who.GetComponent<Collider2D>());
