@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TextToggle : MonoBehaviour
+public class TextToggle : ReceiverObject
 {
     [SerializeField] private GameObject m_textbubble;
     [SerializeField] private GameObject m_target;
@@ -22,6 +22,12 @@ public class TextToggle : MonoBehaviour
             m_target.gameObject.GetComponent<TextPopUp>().PopUpText(m_textbubble, 2f, m_overpop);
             m_lastSent = Time.time;
         }
+    }
+
+    public override void activate(GameObject go)
+    {
+        base.activate(go);
+        PopText();
     }
 
 }
