@@ -157,7 +157,8 @@ namespace UnityEngine
             GUI.drawn.Clear();
             foreach (MonoBehaviour behaviour in Live())
             {
-                GUI.color = new Color(1, 1, 1, 1);
+                // Each OnGUI starts opaque; the scripts set only the alpha.
+                GUI.color = new Color { a = 1 };
                 if (IsLive(behaviour))
                     behaviour.Call("OnGUI");
             }

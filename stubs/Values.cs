@@ -47,11 +47,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     /// <summary>
@@ -86,18 +81,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r;
-        public float g;
-        public float b;
         public float a;
-
-        public Color(float r, float g, float b, float a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
     }
 
     public struct Bounds
