@@ -14,9 +14,10 @@ public class ActivatorToggle : MonoBehaviour
 
     /// <summary>
     /// Latched in Update because GetButtonDown is true for one frame only, while OnTriggerStay2D
-    /// runs on physics steps.
+    /// runs on physics steps; a press holds until a physics step has passed.
     /// </summary>
     bool m_pressedInteract;
+    bool m_physicsStepped;
 
     // Use this for initialization
     void Start()
@@ -30,9 +31,18 @@ public class ActivatorToggle : MonoBehaviour
         }
     }
 
+    void FixedUpdate()
+    {
+        m_physicsStepped = true;
+    }
+
     void Update()
     {
-        m_pressedInteract = Input.GetButtonDown("Interact");
+        if (Input.GetButtonDown("Interact"))
+            m_pressedInteract = true;
+        else if (m_physicsStepped)
+            m_pressedInteract = false;
+        m_physicsStepped = false;
     }
 
     void OnTriggerStay2D(Collider2D collider)

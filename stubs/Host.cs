@@ -129,11 +129,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Start on what has not started, then FixedUpdate, Update, the Invokes that are
-        /// due, LateUpdate and OnGUI, over active objects and enabled behaviours; a scene load asked
-        /// for in the frame happens at its end.
+        /// One frame: Start on what has not started, then FixedUpdate (unless the frame has no
+        /// physics step), Update, the Invokes that are due, LateUpdate and OnGUI, over active objects
+        /// and enabled behaviours; a scene load asked for in the frame happens at its end.
         /// </summary>
-        public static void Step(float deltaTime)
+        public static void Step(float deltaTime, bool physicsStep = true)
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
@@ -146,7 +146,8 @@ namespace UnityEngine
                     behaviour.Call("Start");
                 }
             }
-            Send("FixedUpdate");
+            if (physicsStep)
+                Send("FixedUpdate");
             Send("Update");
             foreach (Invocation invocation in s_invokes.Where(i => i.time <= Time.time).ToList())
             {

@@ -90,6 +90,13 @@ public class ActivatorTests : SceneTest
         Step();
         Stay(toggle, player);
         Assert.True(door.gameObject.activeSelf);
+
+        // A rendered frame with no physics step keeps the press for the next one.
+        Input.Press("Interact");
+        Step();
+        Host.Step(1f / 60, false);
+        Stay(toggle, player);
+        Assert.False(door.gameObject.activeSelf);
     }
 
     [Fact]
