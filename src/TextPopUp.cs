@@ -45,11 +45,11 @@ public class TextPopUp : MonoBehaviour
     {
         float middle_of_bubble_y = gameObject.GetComponent<SpriteRenderer>().bounds.size.y;
         float middle_of_bubble_x = gameObject.GetComponent<SpriteRenderer>().bounds.size.x;
-        PopUpText(textbubble, duration, new Vector2(middle_of_bubble_x, middle_of_bubble_y), false);
+        PopUpText(textbubble, duration, new Vector2(middle_of_bubble_x, middle_of_bubble_y), overpop);
     }
     public void PopUpText(GameObject textbubble, float duration, float x, float y, bool overpop=false)
     {
-        PopUpText(textbubble, duration, new Vector2(x, y), false);
+        PopUpText(textbubble, duration, new Vector2(x, y), overpop);
     }
     /// <summary>
     /// Only one bubble shows at a time; later calls queue in arrival order unless overpop is set.
@@ -69,13 +69,11 @@ public class TextPopUp : MonoBehaviour
         else
         {
             // With overpop, the shown bubble goes back to the end of the queue rather than being
-            // dropped. The new one then shows at once, since PopDownText starts the queue head
-            // first.
+            // dropped. The new one goes to the head, so it shows at once, since PopDownText starts
+            // the queue head first.
             m_waitingSprites.Add(m_curTextBubble);
-            m_curTextBubble = null;
+            m_waitingSprites.Insert(0, new TextBubble(textbubble, gameObject, duration, position, overpop));
             PopDownText();
-            m_timeLeft = (float)duration;
-            PopUpText(textbubble, duration, position, overpop);
         }
 
     }

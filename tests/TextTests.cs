@@ -63,6 +63,14 @@ public class TextTests : SceneTest
         Assert.Equal((5.5f, 3f), At(third));
         Step(2, 0.25f);
         Assert.Null(Over(girl));
+
+        // With overpop the new bubble shows at once, and the shown one goes back to the queue.
+        girl.PopUpText(first, 0.5f);
+        girl.PopUpText(second, 0.5f, true);
+        Assert.Equal("Second", Over(girl));
+        Assert.Same(m_parked, first.transform.parent);
+        Step(2, 0.25f);
+        Assert.Equal("First", Over(girl));
     }
 
     [Fact]
