@@ -18,8 +18,8 @@ public class CarusselPlatform : MonoBehaviour
 
     void Start()
     {
-        // Phase spread: with 4 platforms, position 1 starts at 6.35 / 4 * 1 = 1.5875 radians.
-        timeCounter = (6.35f / numberOfPlatforms) * position;
+        // Phase spread: with 4 platforms, position 1 starts a quarter turn on, at 2 pi / 4 * 1 radians.
+        timeCounter = (2 * Mathf.PI / numberOfPlatforms) * position;
         x = transform.position.x;
         y = transform.position.y;
         z = transform.position.z;

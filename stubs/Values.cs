@@ -91,6 +91,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = (float)System.Math.PI;
+
         public static float Cos(float f)
         {
             return (float)System.Math.Cos(f);
