@@ -77,8 +77,9 @@ public class EndScript : MonoBehaviour
         if (m_guiFadeIn)
         {
             // At 0.2 per second alpha climbs from 0 to 1 in 1 / 0.2 = 5 seconds, which FadeInText2
-            // waits out.
-            alpha += m_speedFadeIn * Time.deltaTime;
+            // waits out. OnGUI runs for several events a frame, so it steps on the repaint alone.
+            if (Event.current.type == EventType.Repaint)
+                alpha += m_speedFadeIn * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
 
             Color temp = GUI.color;
@@ -104,7 +105,8 @@ public class EndScript : MonoBehaviour
 
         if (m_guiFadeOut)
         {
-            alpha += m_speedFadeOut * Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+                alpha += m_speedFadeOut * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
 
             Color temp = GUI.color;

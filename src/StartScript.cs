@@ -52,8 +52,10 @@ public class StartScript : MonoBehaviour
             if (m_fadeOut)
             {
                 // At 0.2 per second the fade from 1 to 0 takes 5 seconds, matching the 1 /
-                // m_fadeOutSpeed wait.
-                alpha += -1 * m_fadeOutSpeed * Time.deltaTime;
+                // m_fadeOutSpeed wait. OnGUI runs for several events a frame, so it steps on the
+                // repaint alone.
+                if (Event.current.type == EventType.Repaint)
+                    alpha += -1 * m_fadeOutSpeed * Time.deltaTime;
                 alpha = Mathf.Clamp01(alpha);
                 Color temp = GUI.color;
                 temp.a = alpha;

@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine's runtime: Input, Time, Screen, GUI, Debug and SceneManager with the
-// members that the game's scripts call, and Host, the engine's part for whoever runs the scripts (the
-// start in example/ and the tests): the frame step, the scene's [SerializeField] values, the buttons
-// and axes, and what GUI drew. Contacts are sent by the host with GameObject.SendMessage, as the
-// engine's physics would; there is no physics and no rendering.
+// Stand-in for the Unity engine's runtime: Input, Time, Screen, GUI, Event, Debug and SceneManager
+// with the members that the game's scripts call, and Host, the engine's part for whoever runs the
+// scripts (the start in example/ and the tests): the frame step, the scene's [SerializeField]
+// values, the buttons and axes, and what GUI drew. Contacts are sent by the host with
+// GameObject.SendMessage, as the engine's physics would; there is no physics and no rendering.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,6 +91,20 @@ namespace UnityEngine
         }
     }
 
+    public enum EventType
+    {
+        Repaint
+    }
+
+    /// <summary>
+    /// The GUI event that OnGUI is handling; the host sends one repaint a frame.
+    /// </summary>
+    public class Event
+    {
+        public static Event current { get; internal set; }
+        public EventType type;
+    }
+
     public static class Debug
     {
         public static void Log(object message)
@@ -156,6 +170,7 @@ namespace UnityEngine
             }
             Send("LateUpdate");
             GUI.drawn.Clear();
+            Event.current = new Event { type = EventType.Repaint };
             foreach (MonoBehaviour behaviour in Live())
             {
                 // Each OnGUI starts opaque; the scripts set only the alpha.
