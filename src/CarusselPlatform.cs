@@ -18,7 +18,8 @@ public class CarusselPlatform : MonoBehaviour
 
     void Start()
     {
-        // Phase spread: with 4 platforms, position 1 starts a quarter turn on, at 2 pi / 4 * 1 radians.
+        // Phase spread: with 4 platforms, position 1 starts a quarter turn on, at 2 pi / 4 * 1
+        // radians.
         timeCounter = (2 * Mathf.PI / numberOfPlatforms) * position;
         x = transform.position.x;
         y = transform.position.y;
