@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 3 to 6: pressure plates, Interact switches, combined locks, and the doors, levers and lights
-/// that they drive.
+/// Pressure plates, Interact switches, combined locks, and the doors, levers and lights that they
+/// drive.
 /// </summary>
 public class ActivatorTests : SceneTest
 {

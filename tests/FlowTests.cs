@@ -5,8 +5,8 @@ using UnityStandardAssets._2D;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 2, 12 and 13: the intro, the character switch, the level exit and the ending, in the scenes
-/// that the start builds.
+/// The intro, the character switch, the level exit and the ending, in the scenes that the start
+/// builds.
 /// </summary>
 public class FlowTests : SceneTest
 {

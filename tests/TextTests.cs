@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 11: speech bubbles.
+/// Speech bubbles.
 /// </summary>
 public class TextTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 7 to 10: sounds, hazards and checkpoints, moving platforms and enemies, riding a platform.
+/// Sounds, hazards and checkpoints, moving platforms and enemies, riding a platform.
 /// </summary>
 public class WorldTests : SceneTest
 {
