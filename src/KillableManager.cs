@@ -8,7 +8,7 @@ public class KillableManager : MonoBehaviour
     void Start()
     {
         // The first respawn point is where the object starts.
-        m_respawnPoint = gameObject.transform.position; ;
+        m_respawnPoint = gameObject.transform.position;
     }
 
     public void Kill()

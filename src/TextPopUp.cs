@@ -61,7 +61,7 @@ public class TextPopUp : MonoBehaviour
             m_curTextBubble = new TextBubble(textbubble, gameObject, duration, position, overpop);
             m_curTextBubble.m_textbubble.transform.parent = gameObject.transform;
             m_curTextBubble.Align();
-            m_timeLeft = (float)duration;
+            m_timeLeft = duration;
             m_alreadyDisplaying = true;
         }
         else if (!overpop)
