@@ -33,7 +33,6 @@ public class CarusselPlatform : MonoBehaviour
         // radians per second.
         float cosinus = Mathf.Cos(timeCounter) * (radius * -1) + x;
         float sinus = Mathf.Sin(timeCounter) * (radius * -1) + y;
-        float zCoord = z;
-        transform.position = new Vector3(cosinus, sinus, zCoord);
+        transform.position = new Vector3(cosinus, sinus, z);
     }
 }

@@ -28,8 +28,6 @@ public class HorizontalPlatform : MonoBehaviour
         // Swings between x - range and x + range, starting at x - range when offset is 0; offset
         // shifts the phase in radians.
         float cosinus = Mathf.Cos(timeCounter) * (range * -1) + x;
-        float sinus = y;
-        float zCoord = z;
-        transform.position = new Vector3(cosinus, sinus, zCoord);
+        transform.position = new Vector3(cosinus, y, z);
     }
 }

@@ -34,9 +34,7 @@ public class HorzontalMoveWithFlip : MonoBehaviour
     {
         timeCounter = timeCounter + speed * Time.deltaTime;
         float cosinus = Mathf.Cos(timeCounter) * (range * -1) + x;
-        float sinus = y;
-        float zCoord = z;
-        transform.position = new Vector3(cosinus, sinus, zCoord);
+        transform.position = new Vector3(cosinus, y, z);
 
         // Flips on leftward motion while lookRight is false and on rightward motion while it is
         // true; equal x at the turn flips nothing.

@@ -8,12 +8,9 @@ public class ReceiverLever : ReceiverObject
     /// </summary>
     void FlipLever()
     {
-        float x, y;
         Vector3 scale = gameObject.transform.localScale;
-        x = scale.x;
-        y = gameObject.transform.localScale.y * -1;
         // A Vector2 here also sets scale z to 0.
-        gameObject.transform.localScale = new Vector2(x, y);
+        gameObject.transform.localScale = new Vector2(scale.x, scale.y * -1);
     }
 
     public override void activate(GameObject go)
